@@ -121,7 +121,7 @@ namespace Gefaehrdungskatalog
 				int loaded_dbv = (int)Context.PackageManager.GetPackageInfo(Context.PackageName, 0).VersionCode;
 				if (prefs.GetInt("dbv", 0) < loaded_dbv)
 					{
-					using (FileStream DBFile = new FileStream(DBPath, FileMode.OpenOrCreate, FileAccess.Write))
+					using (FileStream DBFile = new FileStream(DBPath, FileMode.Create, FileAccess.Write))
 						{
 						using (Stream s = Context.Assets.Open("SiGe.db3"))
 							{

@@ -73,6 +73,21 @@ namespace Gefaehrdungskatalog {
 			// aapt resource value: 0x7f01000f
 			public const int underline = 2130771983;
 			
+			// aapt resource value: 0x7f010010
+			public const int tree_backcolor = 2130771984;
+			
+			// aapt resource value: 0x7f010011
+			public const int tree_text = 2130771985;
+			
+			// aapt resource value: 0x7f010012
+			public const int solidlines_alpha = 2130771986;
+			
+			// aapt resource value: 0x7f010013
+			public const int buttontext = 2130771987;
+			
+			// aapt resource value: 0x7f010014
+			public const int buttonback = 2130771988;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -156,6 +171,24 @@ namespace Gefaehrdungskatalog {
 			// aapt resource value: 0x7f030009
 			public const int tabheadertext = 2130903049;
 			
+			// aapt resource value: 0x7f03000a
+			public const int ExtLink = 2130903050;
+			
+			// aapt resource value: 0x7f03000b
+			public const int PlusBlue = 2130903051;
+			
+			// aapt resource value: 0x7f03000c
+			public const int MinusBlue = 2130903052;
+			
+			// aapt resource value: 0x7f03000d
+			public const int PlusRed = 2130903053;
+			
+			// aapt resource value: 0x7f03000e
+			public const int MinusRed = 2130903054;
+			
+			// aapt resource value: 0x7f03000f
+			public const int SquareGreen = 2130903055;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -190,6 +223,15 @@ namespace Gefaehrdungskatalog {
 			// aapt resource value: 0x7f040007
 			public const int webView1 = 2130968583;
 			
+			// aapt resource value: 0x7f040008
+			public const int tabhost1 = 2130968584;
+			
+			// aapt resource value: 0x7f040009
+			public const int ListView1 = 2130968585;
+			
+			// aapt resource value: 0x7f04000a
+			public const int tabTitle = 2130968586;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -217,6 +259,18 @@ namespace Gefaehrdungskatalog {
 			
 			// aapt resource value: 0x7f050005
 			public const int WebLayout = 2131034117;
+			
+			// aapt resource value: 0x7f050006
+			public const int activity_tab = 2131034118;
+			
+			// aapt resource value: 0x7f050007
+			public const int ListViewTmpl = 2131034119;
+			
+			// aapt resource value: 0x7f050008
+			public const int Indicator = 2131034120;
+			
+			// aapt resource value: 0x7f050009
+			public const int activity_detail = 2131034121;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

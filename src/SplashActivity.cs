@@ -64,7 +64,7 @@ namespace Gefaehrdungskatalog
             Intent startupWork = new Intent(this,typeof(MainActivity));
             StartActivity(startupWork);
             }
-            ,(Int64)(2000.0-Dur.TotalMilliseconds));
+            ,(Int64)Math.Ceiling(2000.0-Dur.TotalMilliseconds));
           }
         });
       }
