@@ -55,7 +55,7 @@ namespace StandIn
         internal AlertDialog Dialog { get; set; }
 
         /// <summary>Milliseconds since the start, moved on past the waits for delayed work.</summary>
-        public long Clock => clock.ElapsedMilliseconds + skipped;
+        private long Clock => clock.ElapsedMilliseconds + skipped;
 
         public IReadOnlyList<Activity> Activities => stack;
 
@@ -104,6 +104,7 @@ namespace StandIn
             string verb = words.Length > 0 ? words[0] : "", argument = words.Length > 1 ? words[1].Trim() : "";
             int.TryParse(argument, out int number);
             Activity top = stack.LastOrDefault();
+            openedOutside.Clear();
             string answer;
             if (top == null)
                 answer = "the app is closed";
@@ -225,9 +226,11 @@ namespace StandIn
                     screen.AppendLine("tabs: " + string.Join(" | ", host.Tabs.Select((t, i) =>
                         (i == host.CurrentTab ? "*" : "") + Visible(t.Indicator).OfType<TextView>().FirstOrDefault()?.Text)));
                 else if (view is ListView list)
+                {
                     for (int i = 0; i < list.Rows.Count; i++)
                         if (list.Rows[i].Height > 0)
                             screen.AppendLine($"{i,3}  {Row(list.Rows[i])}");
+                }
                 else if (view is ImageView image)
                     screen.AppendLine("image: " + image.Drawable?.Name);
                 else if (view is WebView web)
