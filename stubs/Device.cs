@@ -102,7 +102,7 @@ namespace StandIn
         {
             string[] words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             string verb = words.Length > 0 ? words[0] : "", argument = words.Length > 1 ? words[1].Trim() : "";
-            int.TryParse(argument, out int number);
+            int number = int.TryParse(argument, out int parsed) ? parsed : -1;
             Activity top = stack.LastOrDefault();
             openedOutside.Clear();
             string answer;
@@ -113,7 +113,7 @@ namespace StandIn
             else
                 answer = verb switch
                 {
-                    "tap" => Shown<ListView>(top)?.Tap(number) ?? (Shown<ListView>(top) == null ? "no list is shown" : null),
+                    "tap" => Shown<ListView>(top) is ListView list ? list.Tap(number) : "no list is shown",
                     "tab" => Tab(top, number),
                     "button" => Button(argument),
                     "menu" => Menu(top, argument),
