@@ -135,12 +135,11 @@ namespace Android.Views
     {
         public void Inflate(int menuRes, IMenu menu)
         {
-            XNamespace android = "http://schemas.android.com/apk/res/android";
             foreach (var item in Device.Current.Table.Load("menu", menuRes).Descendants("item"))
                 ((Menu)menu).Items.Add(new MenuItem
                 {
-                    ItemId = Device.Current.Table.IdOf((string)item.Attribute(android + "id")),
-                    Title = (string)item.Attribute(android + "title"),
+                    ItemId = Device.Current.Table.IdOf((string)item.Attribute(Device.AndroidNs + "id")),
+                    Title = (string)item.Attribute(Device.AndroidNs + "title"),
                 });
         }
     }
@@ -172,8 +171,7 @@ namespace Android.Views
                 "WebView" => new WebView(context),
                 var tag => throw new InvalidOperationException("Binary XML file: error inflating class " + tag),
             };
-            XNamespace android = "http://schemas.android.com/apk/res/android";
-            string id = (string)element.Attribute(android + "id");
+            string id = (string)element.Attribute(Device.AndroidNs + "id");
             if (id != null)
                 view.Id = Device.Current.Table.IdOf(id);
             foreach (var child in element.Elements())

@@ -22,7 +22,8 @@ namespace StandIn
     public class Device
     {
         internal const int ScreenWidth = 480;
-        private static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        private static readonly string[] ButtonNames = { "positive", "negative", "neutral" };
 
         private readonly Assembly app;
         private readonly List<Activity> stack = new List<Activity>();
@@ -136,7 +137,7 @@ namespace StandIn
 
         private string Button(string which)
         {
-            int code = which switch { "positive" => -1, "negative" => -2, "neutral" => -3, _ => 0 };
+            int code = -1 - Array.IndexOf(ButtonNames, which);
             if (Dialog == null)
                 return "no dialog is open";
             if (!Dialog.Buttons.TryGetValue(code, out var button))
@@ -240,7 +241,7 @@ namespace StandIn
                 screen.AppendLine($"menu: {Table.Name("id", item.ItemId)} \"{item.Title}\" {(item.Enabled ? "enabled" : "disabled")}");
             if (Dialog != null)
                 screen.AppendLine($"dialog: \"{Dialog.Message}\" " + string.Join(" ", Dialog.Buttons.Select(b =>
-                    $"[{(b.Key == -1 ? "positive" : b.Key == -2 ? "negative" : "neutral")}: {b.Value.Text}]")));
+                    $"[{ButtonNames[-1 - b.Key]}: {b.Value.Text}]")));
             foreach (string outside in openedOutside)
                 screen.AppendLine("opened outside: " + outside);
             return screen.ToString().TrimEnd();
