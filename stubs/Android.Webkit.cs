@@ -1,6 +1,7 @@
 // Stand-in for the Android framework (Mono.Android): Android.Webkit as far as the app calls it.
 // Nothing is fetched or rendered: a load is queued on the device's looper, and an absolute http or
-// https address, or a file:// one whose file exists, counts as loaded.
+// https address, or a file:// one whose file exists, counts as loaded. Every address loaded enters the history,
+// a failed one too, as Android keeps its error page in the back list.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -66,6 +67,12 @@ namespace Android.Webkit
         {
             Url = url;
             Client.OnPageStarted(this, url, null);
+            if (enterHistory)
+            {
+                history.RemoveRange(current + 1, history.Count - current - 1);
+                history.Add(url);
+                current++;
+            }
             (ClientError Code, string Description)? error = !Uri.TryCreate(url, UriKind.Absolute, out var uri)
                 ? (ClientError.BadUrl, "net::ERR_INVALID_URL")
                 : uri.Scheme switch
@@ -78,12 +85,6 @@ namespace Android.Webkit
             {
                 Client.OnReceivedError(this, error.Value.Code, error.Value.Description, url);
                 return;
-            }
-            if (enterHistory)
-            {
-                history.RemoveRange(current + 1, history.Count - current - 1);
-                history.Add(url);
-                current++;
             }
             Client.OnPageFinished(this, url);
         }

@@ -29,7 +29,7 @@ namespace Tests
                 "dialog: \"net::ERR_INVALID_URL\" [positive: OK]", device.Run("tap 0", "tap 2", "tap 3", "tap 1"));
             Assert.StartsWith("DetailActivity: Schutzhelm tragen", device.Run("button positive"));
             Assert.Contains("\ndialog: \"net::ERR_FILE_NOT_FOUND\" [positive: OK]", device.Run("back", "tap 1", "tap 2", "tap 1", "link https://www.example.org/next.html", "link file:///nonexistent.html"));
-            Assert.StartsWith(Page + "https://content-portal.example/html/bausteine/dguv-v-38.html", device.Run("button positive"));
+            Assert.StartsWith(Page + "https://www.example.org/next.html", device.Run("button positive"));
         }
 
         [Fact]
