@@ -228,9 +228,10 @@ namespace StandIn
                         (i == host.CurrentTab ? "*" : "") + Visible(t.Indicator).OfType<TextView>().FirstOrDefault()?.Text)));
                 else if (view is ListView list)
                 {
-                    for (int i = 0; i < list.Rows.Count; i++)
-                        if (list.Rows[i].Height > 0)
-                            screen.AppendLine($"{i,3}  {Row(list.Rows[i])}");
+                    IReadOnlyList<View> rows = list.Rows;
+                    for (int i = 0; i < rows.Count; i++)
+                        if (rows[i].Height > 0)
+                            screen.AppendLine($"{i,3}  {Row(rows[i])}");
                 }
                 else if (view is ImageView image)
                     screen.AppendLine("image: " + image.Drawable?.Name);
