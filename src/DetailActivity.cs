@@ -17,7 +17,7 @@ namespace Gefaehrdungskatalog
   [Activity(Label = "SiGe Mobile", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
   public class DetailActivity : Activity, TabHost.ITabContentFactory
     {
-    public delegate void AskCallback(Boolean AlteBezeichnungen);
+    public delegate void AskCallback(bool AlteBezeichnungen);
     
     /// <summary>
     /// Builder that shows itself on construction and reports the chosen button through the
@@ -52,7 +52,7 @@ namespace Gefaehrdungskatalog
     private BestimmungAdapter bestAdapter;
     private RegelwerkAdapter werkAdapter;
     
-    private void OnAsk(Boolean AlteBezeichnungen)
+    private void OnAsk(bool AlteBezeichnungen)
       {
       bestAdapter.AlteBezeichnungen = AlteBezeichnungen;
       bestAdapter.NotifyDataSetChanged();

@@ -14,7 +14,7 @@ namespace Gefaehrdungskatalog
 		/// </summary>
 		private class MessageDlg : AlertDialog.Builder, IDialogInterfaceOnClickListener
 			{
-			private static MessageCallback OnMessageDone;
+			private MessageCallback OnMessageDone;
 
 			/// <summary>
 			/// The optional callback runs when OK is pressed, then the builder is disposed.
