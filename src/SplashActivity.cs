@@ -39,31 +39,25 @@ namespace Gefaehrdungskatalog
       
       SetContentView(Splash);
       
-      var logoView = new Handler();
+      var handler = new Handler();
       
       // Posting the load lets the splash image draw first instead of blocking the first frame.
-      logoView.Post(() =>
+      handler.Post(() =>
         {
-        var StartTest = DateTime.Now;
+        var StartTime = DateTime.Now;
         
         DataModul.Initialise(this);
         
-        var Dur = DateTime.Now.Subtract(StartTest);
+        var Dur = DateTime.Now.Subtract(StartTime);
         
         // The splash stays at least 2000 ms; a load of 1500 ms waits another 500 ms, a longer load
         // continues at once.
         if(Dur.TotalMilliseconds >= 2000.0)
-          {
-          Intent startupWork = new Intent(this,typeof(MainActivity));
-          StartActivity(startupWork);
-          }
+          StartActivity(new Intent(this,typeof(MainActivity)));
         else
           {
-          logoView.PostDelayed(() =>
-            {
-            Intent startupWork = new Intent(this,typeof(MainActivity));
-            StartActivity(startupWork);
-            }
+          handler.PostDelayed(() =>
+            StartActivity(new Intent(this,typeof(MainActivity)))
             ,(Int64)Math.Ceiling(2000.0-Dur.TotalMilliseconds));
           }
         });
