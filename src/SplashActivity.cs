@@ -34,7 +34,7 @@ namespace Gefaehrdungskatalog
       
       // From API 11 on the view is drawn in software, so the SVG drawable renders without hardware
       // acceleration.
-      if((int)Android.OS.Build.VERSION.SdkInt >= 11)
+      if(Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Honeycomb)
         Splash.SetLayerType(Android.Views.LayerType.Software,null);
       
       SetContentView(Splash);
