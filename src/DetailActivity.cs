@@ -95,24 +95,24 @@ namespace Gefaehrdungskatalog
     public View CreateTabContent(string tag)
       {
       ViewGroup Root = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null) as ViewGroup;
-      var TopBestView = Root.FindViewById<ListView>(Resource.Id.ListView1);
+      var TabListView = Root.FindViewById<ListView>(Resource.Id.ListView1);
       
-      TopBestView.DividerHeight = 0;
+      TabListView.DividerHeight = 0;
       
       if(tag == "Bestimmungen")
         {
         // Each adapter is kept so the designation switch and OnDestroy can reach it.
         bestAdapter = new BestimmungAdapter(this,Item.Bestimmungen);
-        TopBestView.Adapter = bestAdapter;
-        TopBestView.ItemClick += OnBestimmungClick;
+        TabListView.Adapter = bestAdapter;
+        TabListView.ItemClick += OnBestimmungClick;
         return Root;
         }
       
       if(tag == "Regeln")
         {
         werkAdapter = new RegelwerkAdapter(this,Item.Regelwerke);
-        TopBestView.Adapter = werkAdapter;
-        TopBestView.ItemClick += OnRegelwerkClick;
+        TabListView.Adapter = werkAdapter;
+        TabListView.ItemClick += OnRegelwerkClick;
         }
       
       return Root;

@@ -31,12 +31,12 @@ namespace Gefaehrdungskatalog
       if(RootItem.Childs.Count > 0)
         {
         ViewGroup ViewRoot = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null) as ViewGroup;
-        var FirstListView = ViewRoot.FindViewById<ListView>(Resource.Id.ListView1);
+        var TabListView = ViewRoot.FindViewById<ListView>(Resource.Id.ListView1);
         
         var Adapter = new TreeAdapter(this,RootItem.Childs);
         
-        FirstListView.ItemClick += OnItemClick;
-        FirstListView.Adapter = Adapter;
+        TabListView.ItemClick += OnItemClick;
+        TabListView.Adapter = Adapter;
         
         return ViewRoot;
         }
