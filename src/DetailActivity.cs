@@ -81,11 +81,7 @@ namespace Gefaehrdungskatalog
       if(Item.Enabled)
         {
         if(Item is Regel)
-          {
-          Regel Work = Item as Regel;
-          
-          Utilities.OpenURL(this,Work.Link,false);
-          }
+          Utilities.OpenURL(this,(Item as Regel).Link,false);
         }
       }
 
