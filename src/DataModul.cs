@@ -118,7 +118,7 @@ namespace Gefaehrdungskatalog
 			// copy replaces the file in FilesDir.
 			using (ISharedPreferences prefs = Context.GetSharedPreferences("AppConfigs", FileCreationMode.Private))
 				{
-				int loaded_dbv = (int)Context.PackageManager.GetPackageInfo(Context.PackageName, 0).VersionCode;
+				int loaded_dbv = Context.PackageManager.GetPackageInfo(Context.PackageName, 0).VersionCode;
 				if (prefs.GetInt("dbv", 0) < loaded_dbv)
 					{
 					using (FileStream DBFile = new FileStream(DBPath, FileMode.Create, FileAccess.Write))
