@@ -90,7 +90,7 @@ namespace Gefaehrdungskatalog
     /// </summary>
     public View CreateTabContent(string tag)
       {
-      ViewGroup Root = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null) as ViewGroup;
+      View Root = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null);
       var TabListView = Root.FindViewById<ListView>(Resource.Id.ListView1);
       
       TabListView.DividerHeight = 0;

@@ -30,7 +30,7 @@ namespace Gefaehrdungskatalog
       // A top-level group without children gets an empty layout instead of a list view.
       if(RootItem.Childs.Count > 0)
         {
-        ViewGroup ViewRoot = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null) as ViewGroup;
+        View ViewRoot = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null);
         var TabListView = ViewRoot.FindViewById<ListView>(Resource.Id.ListView1);
         
         var Adapter = new TreeAdapter(this,RootItem.Childs);
@@ -84,7 +84,7 @@ namespace Gefaehrdungskatalog
         // The tag is the loop index so CreateTabContent can find the matching catalogue item.
         TabHost.TabSpec TabSpec = TabView.NewTabSpec(i.ToString());
         
-        ViewGroup TabIndicator = LayoutInflater.Inflate(Resource.Layout.Indicator,null) as ViewGroup;
+        View TabIndicator = LayoutInflater.Inflate(Resource.Layout.Indicator,null);
         TabIndicator.FindViewById<TextView>(Resource.Id.tabTitle).Text = Item.Name;
         // Selected is set so the title text can marquee when it is too long for the tab.
         TabIndicator.FindViewById<TextView>(Resource.Id.tabTitle).Selected = true;
