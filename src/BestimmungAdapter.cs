@@ -59,10 +59,7 @@ namespace Gefaehrdungskatalog
       {
       // The header row has ID 0.
       if(position > 0)
-        {
-        Bestimmung Item = _Items[position];
-        return Item.ID;
-        }
+        return _Items[position].ID;
       else
         return 0;
       }

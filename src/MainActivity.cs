@@ -33,10 +33,8 @@ namespace Gefaehrdungskatalog
         View ViewRoot = LayoutInflater.Inflate(Resource.Layout.ListViewTmpl,null);
         var TabListView = ViewRoot.FindViewById<ListView>(Resource.Id.ListView1);
         
-        var Adapter = new TreeAdapter(this,RootItem.Childs);
-        
         TabListView.ItemClick += OnItemClick;
-        TabListView.Adapter = Adapter;
+        TabListView.Adapter = new TreeAdapter(this,RootItem.Childs);
         
         return ViewRoot;
         }
