@@ -31,7 +31,7 @@ namespace Android.Content
 
         public Drawable GetDrawable(int id) => Resources.GetDrawable(id);
 
-        public int GetColor(int id) => unchecked((int)Device.Current.Table.Color(id));
+        public int GetColor(int id) => Device.Current.Table.Color(id);
     }
 
     public class Intent : Java.Lang.Object
@@ -167,7 +167,7 @@ namespace Android.Content.Res
             return new Drawable(name);
         }
 
-        public Android.Graphics.Color GetColor(int id) => new Android.Graphics.Color(unchecked((int)Device.Current.Table.Color(id)));
+        public Android.Graphics.Color GetColor(int id) => new Android.Graphics.Color(Device.Current.Table.Color(id));
 
         public float GetDimension(int id) => Device.Current.Table.Dimension(id);
     }

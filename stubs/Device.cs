@@ -305,10 +305,11 @@ namespace StandIn
         private string Value(string type, int id) =>
             values.TryGetValue(type + "/" + Name(type, id), out var value) ? value : throw new Android.Content.Res.Resources.NotFoundException($"{type}/{Name(type, id)}");
 
-        public uint Color(int id)
+        /// <summary>The colour as Android packs it: ARGB in an int.</summary>
+        public int Color(int id)
         {
             string hex = Value("color", id).TrimStart('#');
-            return uint.Parse(hex.Length == 6 ? "FF" + hex : hex, NumberStyles.HexNumber);
+            return unchecked((int)uint.Parse(hex.Length == 6 ? "FF" + hex : hex, NumberStyles.HexNumber));
         }
 
         /// <summary>"Ndp" times the density, which is 1.0 here.</summary>
